@@ -1,0 +1,16 @@
+using UnityEngine;
+/// <summary>
+/// Has only empty Start and Update methods.
+/// </summary>
+[System.Serializable]
+public class sc : MonoBehaviour {
+
+	// Use this for initialization
+	public new void Start () {
+	}
+
+	// Update is called once per frame
+	public new void Update () {
+	
+	}
+}

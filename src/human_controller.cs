@@ -43,14 +43,14 @@ public class human_controller : MonoBehaviour
     }
 	/// <summary>
 	/// Hitting a civilian always ends the run. When the sound setting is 0, the hit clip plays and
-	/// ohno_function is sent to the player.
+	/// the player gets dsound, its death sound.
 	/// </summary>
 	void hit_fire()
 	{
 		if(PlayerPrefs.GetInt("sound")==0)
 		{
 			audio.PlayOneShot(hit);
-			player.SendMessage("ohno_function");
+			player.SendMessage("dsound");
 		}
 		game_controller.human_kill = true;
 		anim.SetBool("death", true);

@@ -93,8 +93,9 @@ public static class Scenes
 		w.GunType = type;
 		w.ammo = name;
 		w.ammo_default = ammo;
-		(type == WeaponScript.gunType.SHOTGUN ? w.ShotGun : w.machineGun).bulletsPerClip = clip;
-		(type == WeaponScript.gunType.SHOTGUN ? w.ShotGun : w.machineGun).fireRate = rate;
+		WeaponScript.Gun gun = type == WeaponScript.gunType.SHOTGUN ? w.ShotGun : w.machineGun;
+		gun.bulletsPerClip = clip;
+		gun.fireRate = rate;
 		place(name + "_flash", 110, -10, 2, o.transform).SetActive(false);
 		return o;
 	}

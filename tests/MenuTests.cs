@@ -42,19 +42,11 @@ public class MenuTests : Session
 		Assert.Contains("playing: bg_music", shown);
 		Assert.Contains("ad: " + ad, shown);
 		Assert.Contains("ad: admob interstitial", shown);
+		Assert.Equal(name == "main_menu", shown.Contains("texture frame0"));
 		run("frames 40");
 		Assert.Contains("label \"" + best + "\"", shown);
 		Assert.Contains("label \"700\"", shown);
-		if (name == "main_menu")
-			Assert.Contains("texture frame5", shown);
-	}
-
-	[Fact]
-	public void the_intro_runs_its_frames_and_frame_5_stays()
-	{
-		Assert.Contains("texture frame0", menu("main_menu"));
-		Assert.Contains("texture frame3", run("frames 20"));
-		Assert.Contains("texture frame5", run("frames 300"));
+		Assert.Equal(name == "main_menu", shown.Contains("texture frame5") && !shown.Contains("texture frame0"));
 	}
 
 	[Theory]

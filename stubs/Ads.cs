@@ -40,15 +40,9 @@ public static class HZInterstitialAd
 /// <summary>The AdMob banner component: shown at Start, hidden by the menus' HideBanner message.</summary>
 public class AdmobBanner : MonoBehaviour
 {
-	public bool hidden;
-
 	void Start() { Engine.ads.Add("admob banner"); }
 
-	void HideBanner()
-	{
-		hidden = true;
-		Engine.ads.Add("admob banner hidden");
-	}
+	void HideBanner() { Engine.ads.Add("admob banner hidden"); }
 }
 
 namespace com.example.googleplayplugin

@@ -6,8 +6,6 @@ public class PlayTests : Session
 {
 	const string fire = "tap 1130 650", pause = "tap 60 730", restart = "tap 540 558", to_menu = "tap 794 558";
 
-	static GameObject[] clones(string name) { return Engine.objects.Where(o => o.name == name + "(Clone)").ToArray(); }
-
 	[Fact]
 	public void first_play_stops_for_the_tilt_help_until_a_tap_and_then_never_again()
 	{
@@ -43,10 +41,10 @@ public class PlayTests : Session
 	{
 		play();
 		run("frames 60");
-		GameObject first = Engine.objects.Single(o => o.name.StartsWith("Zombie") && o.name.EndsWith("(Clone)"));
+		GameObject first = clones("Zombie").Single();
 		Assert.InRange(first.transform.position.z - player.transform.position.z, 149.6f, 150);
 		run("frames 43");
-		Assert.Equal(2, Engine.objects.Count(o => o.name.StartsWith("Zombie") && o.name.EndsWith("(Clone)")));
+		Assert.Equal(2, clones("Zombie").Length);
 		Assert.True(first.transform.position.z < player.transform.position.z + 150 - 43 * 0.3f);
 		GameObject z = zombie(150, 30);
 		run("frames 30");
@@ -168,7 +166,7 @@ public class PlayTests : Session
 	{
 		play();
 		safely(241);
-		GameObject car = Engine.objects.Single(o => o.name.StartsWith("Car") && o.name.EndsWith("(Clone)"));
+		GameObject car = clones("Car").Single();
 		Assert.InRange(car.transform.position.z - player.transform.position.z, 195, 200);
 		Assert.Contains("playing: engine volume 1", run("frames 1"));
 		Assert.Equal(-50, car.GetComponent<Rigidbody>().velocity.z);

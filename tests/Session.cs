@@ -33,12 +33,15 @@ public abstract class Session
 		return (GameObject)Object.Instantiate(game.z1, new Vector3(x, -10, player.transform.position.z + dz), Quaternion.identity);
 	}
 
+	/// <summary>The clones of the prefabs whose names start so.</summary>
+	protected static GameObject[] clones(string name) { return Engine.objects.Where(o => o.name.StartsWith(name) && o.name.EndsWith("(Clone)")).ToArray(); }
+
 	/// <summary>Frames in which the zombies that the game makes are cleared, so that none ends the run.</summary>
 	protected void safely(int frames)
 	{
 		for (int i = 0; i < frames; i++)
 		{
-			foreach (GameObject z in Engine.objects.Where(o => o.name.StartsWith("Zombie") && o.name.EndsWith("(Clone)")).ToList())
+			foreach (GameObject z in clones("Zombie"))
 				Object.Destroy(z);
 			run("frames 1");
 		}

@@ -309,6 +309,8 @@ public class game_controller : MonoBehaviour
 			{
 				Time.timeScale=1;
 				isgp=false;
+				if(PlayerPrefs.GetInt("music") == 0)
+					audio.mute=false;
 			}
 			if(GUI.Button(new Rect(446,520,188,77),"",restart))
 			{

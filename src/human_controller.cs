@@ -30,7 +30,7 @@ public class human_controller : MonoBehaviour
 			
 		}
 		
-		if(transform.position.z < player.transform.position.z+20 && (transform.position.x > player.transform.position.x - 1 || transform.position.z < player.transform.position.z +1))
+		if(transform.position.z < player.transform.position.z+20 && (transform.position.x > player.transform.position.x - 1 && transform.position.x < player.transform.position.x +1))
 		{
 			// see_bool ensures the help clip plays only once per civilian.
 			if(!see_bool)

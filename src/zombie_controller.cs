@@ -31,7 +31,7 @@ public class zombie_controller : MonoBehaviour
 				// Once the player passes the zombie in z, the zombie is removed.
 				if (player.transform.position.z <= transform.position.z) {
 						if (transform.position.z < player.transform.position.z + 20) {
-								if (transform.position.x > player.transform.position.x - 2 || transform.position.z < player.transform.position.z + 2) {
+								if (transform.position.x > player.transform.position.x - 2 && transform.position.x < player.transform.position.x + 2) {
 										anim.SetBool ("attack", true);
 										see_bool = true;
 										return;

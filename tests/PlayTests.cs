@@ -46,12 +46,14 @@ public class PlayTests : Session
 		run("frames 43");
 		Assert.Equal(2, clones("Zombie").Length);
 		Assert.True(first.transform.position.z < player.transform.position.z + 150 - 43 * 0.3f);
-		GameObject z = zombie(150, 30);
+		GameObject z = zombie(110, 30), aside = zombie(150, 30);
 		run("frames 30");
 		float stopped = z.transform.position.z;
 		run("frames 10");
 		Assert.Equal(stopped, z.transform.position.z);
 		Assert.True(z.GetComponent<Animator>().GetBool("attack"));
+		Assert.True(aside.transform.position.z < stopped - 4);
+		Assert.False(aside.GetComponent<Animator>().GetBool("attack"));
 		z.transform.position = new Vector3(150, -10, player.transform.position.z - 1);
 		run("frames 1");
 		Assert.False(z);
@@ -79,7 +81,7 @@ public class PlayTests : Session
 		float z = civilian.transform.position.z;
 		run("frames 10");
 		Assert.Equal(z - 8, civilian.transform.position.z, 2);
-		civilian.transform.position = new Vector3(140, -10, player.transform.position.z + 19);
+		civilian.transform.position = new Vector3(110, -10, player.transform.position.z + 19);
 		Assert.Contains("sound: help", run("frames 1"));
 		Assert.DoesNotContain("sound: help", run("frames 5"));
 		civilian.transform.position = new Vector3(140, -10, player.transform.position.z - 79);
@@ -153,6 +155,7 @@ public class PlayTests : Session
 		Assert.Contains("texture game_pause", shown);
 		Assert.Equal(0, Time.timeScale);
 		Assert.Contains("button fire", run("tap 985 255"));
+		Assert.Contains("playing: zombie_ambience", shown);
 		Assert.Equal(1, Time.timeScale);
 		run(pause);
 		Assert.Contains("scene play", run(restart));

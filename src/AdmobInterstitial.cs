@@ -13,7 +13,7 @@ public class AdmobInterstitial : MonoBehaviour
 		/// The Java plugin object is created once per Awake and asks for an interstitial to be
 		/// loaded for InterUnit_Id.
 		/// </summary>
-		public new void Awake ()
+		public void Awake ()
 		{
 				s_Controller = this;
 				jo = new AndroidJavaObject ("com.example.googleplayplugin.playads", new object[0]);
@@ -33,7 +33,7 @@ public class AdmobInterstitial : MonoBehaviour
 		/// Shows the interstitial only once per instance: bol_ is cleared on the first frame an ad
 		/// is reported loaded.
 		/// </summary>
-		public new void Update ()
+		public void Update ()
 		{
 						if (jo.Call<bool> ("isInterstitialLoaded", new object[0]) && bol_) {
 								bol_ = false;

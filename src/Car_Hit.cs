@@ -15,7 +15,7 @@ public class Car_Hit : MonoBehaviour {
 		
        Destroy(gameObject);
 }
-    public new void Update ()
+    public void Update ()
 		{
 		Debug.Log(p.transform.position.z - gameObject.transform.position.z);
 		if (PlayerPrefs.GetInt ("sound") == 0) {
@@ -30,7 +30,7 @@ public class Car_Hit : MonoBehaviour {
 		} else
 				audio.mute = true;
 	}
-    public new void OnTriggerEnter(Collider other) {
+    public void OnTriggerEnter(Collider other) {
 	// A car that hits a zombie stops; zero velocity then mutes its engine.
 	if(other.collider.gameObject.name.Contains("Zombie"))
 		rigidbody.velocity=new Vector3(0,0,0);

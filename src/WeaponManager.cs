@@ -12,7 +12,7 @@ public class WeaponManager : MonoBehaviour
 	public string[] unlocks = { "", "smg_unlock", "shotgun_unlock", "mgun_unlock" };
 	private int selected;
 
-	public new void Start ()
+	public void Start ()
 	{
 		select (0);
 	}

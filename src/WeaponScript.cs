@@ -34,7 +34,7 @@ public class WeaponScript : MonoBehaviour
 	public float range = 300;
 	private float next_fire;
 
-	public new void Start ()
+	public void Start ()
 	{
 		Gun gun = gun_now ();
 		int rounds = PlayerPrefs.GetInt (ammo, ammo_default);

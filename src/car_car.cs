@@ -26,7 +26,7 @@ public class car_car : MonoBehaviour {
 	private float y_4_value;
 	private int z_4_value;
 	
-    public new void Start () {
+    public void Start () {
 		InvokeRepeating("create_car",4,3);
 	}
    
@@ -34,7 +34,7 @@ public class car_car : MonoBehaviour {
     /// Every 3 seconds after a 4-second delay, one of four cars spawns 200 units ahead at a random
     /// x from 55 to 159.
     /// </summary>
-    public new void create_car () {
+    public void create_car () {
 		
 		x_value=Random.Range(55,160);
 		y_value=transform.position.z+150;
@@ -51,6 +51,6 @@ public class car_car : MonoBehaviour {
 		else if(z_value==3)
 		       car=(GameObject)Instantiate(car4,new Vector3(x_value,-10,transform.position.z+200),Quaternion.Euler(0,90,0));
 	}
-    public new void Update () {
+    public void Update () {
 	}
 }

@@ -72,7 +72,7 @@ public class menu : MonoBehaviour
 		public AudioClip coins;
 		public AudioClip coins2;
 
-		public  new void Start ()
+		public void Start ()
 		{
 				Time.timeScale = 1;
 				
@@ -97,7 +97,7 @@ public class menu : MonoBehaviour
 		/// shop to the main screen. While loading, all three flags may be false, so Escape does
 		/// nothing.
 		/// </summary>
-		public  new void Update ()
+		public void Update ()
 		{
 				if (Input.GetKeyUp (KeyCode.Escape)) {
 						if (PlayerPrefs.GetInt ("sound") == 0)
@@ -129,7 +129,7 @@ public class menu : MonoBehaviour
 				Application.LoadLevel ("play");
 		}
 
-		public new void OnGUI ()
+		public void OnGUI ()
 		{
 				// Scales all GUI drawing from the 1280x800 layout to the real screen; on a
 				// 1920x1200 screen both factors are 1.5, so every rect below uses layout

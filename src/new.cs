@@ -4,7 +4,7 @@ public class @new : MonoBehaviour {
     /// <summary>
     /// Velocity is set every frame, overriding any physics change.
     /// </summary>
-    public new void Update () {
+    public void Update () {
 			rigidbody.velocity=new Vector3(0,0,10);
 	}
 }

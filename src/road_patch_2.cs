@@ -7,7 +7,7 @@ public class road_patch_2 : MonoBehaviour {
     /// When the player enters, patch 1 jumps 800 units past this patch's parent, so the two
     /// alternate ahead.
     /// </summary>
-    public new void OnTriggerEnter(Collider other) {
+    public void OnTriggerEnter(Collider other) {
 	if(other.collider.gameObject.name.Contains("ExampleCharacter")){
 		float z2=transform.parent.gameObject.transform.position.z+800;
 		Vector3 v2=road_patch1.transform.position;

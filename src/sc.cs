@@ -6,11 +6,11 @@ using UnityEngine;
 public class sc : MonoBehaviour {
 
 	// Use this for initialization
-	public new void Start () {
+	public void Start () {
 	}
 
 	// Update is called once per frame
-	public new void Update () {
+	public void Update () {
 	
 	}
 }

@@ -11,7 +11,7 @@ public class scene_manager : MonoBehaviour
 		public GameObject t1;
 		public GameObject t2;
 
-		public  new void Start ()
+		public void Start ()
 		{
 				rand ();
 		}
@@ -20,7 +20,7 @@ public class scene_manager : MonoBehaviour
 		/// Shows exactly one of t1 or t2, with equal chance; Random.Range with ints excludes the
 		/// upper bound 2.
 		/// </summary>
-		public new void rand ()
+		public void rand ()
 		{
 			
 				rand_terrain = Random.Range (0, 2);
@@ -35,7 +35,7 @@ public class scene_manager : MonoBehaviour
 			
 		}
 
-		public new void Update ()
+		public void Update ()
 		{
 		}
 		
@@ -43,7 +43,7 @@ public class scene_manager : MonoBehaviour
 		/// The same script is on both end triggers; the object name picks which scene moves 2000
 		/// units ahead of its current place.
 		/// </summary>
-		public new void OnTriggerEnter (Collider other)
+		public void OnTriggerEnter (Collider other)
 		{
 				if (other.collider.gameObject.name.Equals ("ExampleCharacter")) {
 						if (gameObject.name.Equals ("scene1_end")) {

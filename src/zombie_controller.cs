@@ -14,7 +14,7 @@ public class zombie_controller : MonoBehaviour
 		private bool see_bool;
 		private bool deada;
 
-		public  new void Start ()
+		public void Start ()
 		{
 				player = GameObject.Find ("ExampleCharacter");
 				anim = (Animator)gameObject.GetComponent ("Animator");
@@ -23,7 +23,7 @@ public class zombie_controller : MonoBehaviour
 		/// <summary>
 		/// Zombies only act at normal speed, so pausing with timeScale freezes them.
 		/// </summary>
-		public new void Update ()
+		public void Update ()
 		{
 				if (Time.timeScale != 1)
 						return;
@@ -74,7 +74,7 @@ public class zombie_controller : MonoBehaviour
 				}
 		}
 
-		public new void OnTriggerEnter (Collider other)
+		public void OnTriggerEnter (Collider other)
 		{
 				// A zombie that is dying does not end the game on contact.
 				if (other.collider.gameObject.name.Equals ("ExampleCharacter") && !anim.GetBool ("death")) {

@@ -36,13 +36,13 @@ public class FrameAnimation : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		float scaleX = (float)Screen.width / native_width;
-		float scaleY = (float)Screen.height / native_height;
+		float scaleX = Screen.width / native_width;
+		float scaleY = Screen.height / native_height;
 		GUI.matrix = Matrix4x4.TRS(new Vector3(0f, 0f, 0f), Quaternion.identity, new Vector3(scaleX, scaleY, 1f));
 		// The index comes from Time.time, so it counts from game start. Once it reaches 5, stopp
 		// latches and frame 5 stays at full 1280x800 size.
 		int frameIndex = (int)(Time.time * framesPerSecond);
-		frameIndex %= ((Texture2D[])frames).Length;
+		frameIndex %= frames.Length;
 		if (frameIndex >= 5)
 		{
 			stopp = true;

@@ -22,7 +22,7 @@ public class MaterialAlphaFade : MonoBehaviour
 	{
 		if (game_controller.isgo)
 		{
-			((Component)((Component)this).gameObject.transform.GetChild(0)).gameObject.SetActive(false);
+			gameObject.transform.GetChild(0).gameObject.SetActive(false);
 			float a = mat.color.a + 0.02f;
 			Color color = mat.color;
 			color.a = a;

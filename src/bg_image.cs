@@ -135,9 +135,9 @@ public class bg_image : MonoBehaviour
 		// For "music" and "sound", 0 means on. A missing key reads as 0, so both start on.
 		if (PlayerPrefs.GetInt("music") == 0)
 		{
-			((Component)this).audio.loop = true;
-			((Component)this).audio.clip = bg_music;
-			((Component)this).audio.Play();
+			audio.loop = true;
+			audio.clip = bg_music;
+			audio.Play();
 		}
 		// A nonzero unlock value means the weapon is owned. These, b_miles and cash are read only
 		// here, and cash is written back after every spend.
@@ -157,7 +157,7 @@ public class bg_image : MonoBehaviour
 		{
 			if (PlayerPrefs.GetInt("sound") == 0)
 			{
-				((Component)this).audio.PlayOneShot(click_sound);
+				audio.PlayOneShot(click_sound);
 			}
 			if (is_play)
 			{
@@ -185,7 +185,7 @@ public class bg_image : MonoBehaviour
 		// SendMessage expects admob_obj to have a HideBanner receiver; without one Unity logs an
 		// error.
 		admob_obj.SendMessage("HideBanner");
-		Debug.Log((object)"LEVEL LOAD JONAS");
+		Debug.Log("LEVEL LOAD JONAS");
 		Application.LoadLevel("play");
 	}
 
@@ -193,8 +193,8 @@ public class bg_image : MonoBehaviour
 	{
 		// Layout uses a fixed 1280x800 canvas stretched per axis. A 1920x1080 screen gives scaleX
 		// 1.5 and scaleY 1.35.
-		float scaleX = (float)Screen.width / native_w;
-		float scaleY = (float)Screen.height / native_h;
+		float scaleX = Screen.width / native_w;
+		float scaleY = Screen.height / native_h;
 		GUI.matrix = Matrix4x4.TRS(new Vector3(0f, 0f, 0f), Quaternion.identity, new Vector3(scaleX, scaleY, 1f));
 		GUI.DrawTexture(new Rect(0f, 0f, native_w, native_h), bg);
 		if (loading_game)
@@ -214,9 +214,9 @@ public class bg_image : MonoBehaviour
 			{
 				if (PlayerPrefs.GetInt("sound") == 0)
 				{
-					((Component)this).audio.PlayOneShot(click_sound);
+					audio.PlayOneShot(click_sound);
 				}
-				Debug.Log((object)"click");
+				Debug.Log("click");
 				is_play = false;
 				is_end = false;
 				weapon = true;
@@ -227,24 +227,24 @@ public class bg_image : MonoBehaviour
 				{
 					if (PlayerPrefs.GetInt("sound") == 0)
 					{
-						((Component)this).audio.PlayOneShot(click_sound);
+						audio.PlayOneShot(click_sound);
 					}
 					// Stored 1 means off, so the source stops. Turning music back on restarts
 					// bg_music from the beginning.
 					PlayerPrefs.SetInt("music", 1);
-					((Component)this).audio.Stop();
+					audio.Stop();
 				}
 			}
 			else if (GUI.Button(new Rect(1170f, 440f, 98f, 96f), string.Empty, music_off))
 			{
 				if (PlayerPrefs.GetInt("sound") == 0)
 				{
-					((Component)this).audio.PlayOneShot(click_sound);
+					audio.PlayOneShot(click_sound);
 				}
 				PlayerPrefs.SetInt("music", 0);
-				((Component)this).audio.loop = true;
-				((Component)this).audio.clip = bg_music;
-				((Component)this).audio.Play();
+				audio.loop = true;
+				audio.clip = bg_music;
+				audio.Play();
 			}
 			if (PlayerPrefs.GetInt("sound") == 0)
 			{
@@ -257,24 +257,24 @@ public class bg_image : MonoBehaviour
 			{
 				if (PlayerPrefs.GetInt("sound") == 0)
 				{
-					((Component)this).audio.PlayOneShot(click_sound);
+					audio.PlayOneShot(click_sound);
 				}
 				PlayerPrefs.SetInt("sound", 0);
 			}
 			// F1 keeps one decimal, so 12.34 shows as "BEST RUN : 12.3YD.".
 			GUI.Label(new Rect(20f, 710f, 305f, 100f), RuntimeServices.op_Addition(RuntimeServices.op_Addition("BEST RUN : ", b_miles.ToString("F1")), "YD."), BestRunLabelStyle);
-			GUI.DrawTexture(new Rect(1060f, 700f, (float)cash_bg.width, (float)cash_bg.height), cash_bg);
+			GUI.DrawTexture(new Rect(1060f, 700f, cash_bg.width, cash_bg.height), cash_bg);
 			GUI.Label(new Rect(1150f, 700f, 305f, 100f), cash.ToString(), CashLabelStyle);
 		}
 		else if (is_end)
 		{
 			// Centred on the canvas: a 400-wide texture starts at x = 640 - 200 = 440.
-			GUI.DrawTexture(new Rect(640f - (float)end_bg.width / 2f, 400f - (float)end_bg.height / 2f, (float)end_bg.width, (float)end_bg.height), end_bg);
+			GUI.DrawTexture(new Rect(640f - end_bg.width / 2f, 400f - end_bg.height / 2f, end_bg.width, end_bg.height), end_bg);
 			if (GUI.Button(new Rect(438f, 450f, 182f, 71f), string.Empty, yes))
 			{
 				if (PlayerPrefs.GetInt("sound") == 0)
 				{
-					((Component)this).audio.PlayOneShot(click_sound);
+					audio.PlayOneShot(click_sound);
 				}
 				Application.Quit();
 			}
@@ -282,7 +282,7 @@ public class bg_image : MonoBehaviour
 			{
 				if (PlayerPrefs.GetInt("sound") == 0)
 				{
-					((Component)this).audio.PlayOneShot(click_sound);
+					audio.PlayOneShot(click_sound);
 				}
 				is_end = false;
 				is_play = true;
@@ -295,7 +295,7 @@ public class bg_image : MonoBehaviour
 			// otherwise the store. Only the drawn overlay's buttons respond.
 			if (no_cash)
 			{
-				GUI.DrawTexture(new Rect(640f - (float)no_cash_tex.width / 2f, 400f - (float)no_cash_tex.height / 2f, (float)no_cash_tex.width, (float)no_cash_tex.height), no_cash_tex);
+				GUI.DrawTexture(new Rect(640f - no_cash_tex.width / 2f, 400f - no_cash_tex.height / 2f, no_cash_tex.width, no_cash_tex.height), no_cash_tex);
 				if (GUI.Button(new Rect(920f, 240f, 68f, 70f), string.Empty, ok))
 				{
 					no_cash = false;
@@ -304,12 +304,12 @@ public class bg_image : MonoBehaviour
 			else if (shotgun_confirm)
 			{
 				GUI.DrawTexture(new Rect(0f, 0f, 1280f, 800f), no_cash_bg);
-				GUI.DrawTexture(new Rect(640f - (float)shotgun_confirm_tex.width / 2f, 400f - (float)shotgun_confirm_tex.height / 2f, (float)shotgun_confirm_tex.width, (float)shotgun_confirm_tex.height), shotgun_confirm_tex);
+				GUI.DrawTexture(new Rect(640f - shotgun_confirm_tex.width / 2f, 400f - shotgun_confirm_tex.height / 2f, shotgun_confirm_tex.width, shotgun_confirm_tex.height), shotgun_confirm_tex);
 				if (GUI.Button(new Rect(446f, 520f, 157f, 82f), string.Empty, yes))
 				{
 					if (PlayerPrefs.GetInt("sound") == 0)
 					{
-						((Component)this).audio.PlayOneShot(coins);
+						audio.PlayOneShot(coins);
 					}
 					// Affordability was checked when the mt7 button opened this dialog, so the
 					// price is deducted directly here.
@@ -325,7 +325,7 @@ public class bg_image : MonoBehaviour
 				{
 					if (PlayerPrefs.GetInt("sound") == 0)
 					{
-						((Component)this).audio.PlayOneShot(click_sound);
+						audio.PlayOneShot(click_sound);
 					}
 					shotgun_confirm = false;
 				}
@@ -333,12 +333,12 @@ public class bg_image : MonoBehaviour
 			else if (smg_confirm)
 			{
 				GUI.DrawTexture(new Rect(0f, 0f, 1280f, 800f), no_cash_bg);
-				GUI.DrawTexture(new Rect(640f - (float)smg_confirm_tex.width / 2f, 400f - (float)smg_confirm_tex.height / 2f, (float)smg_confirm_tex.width, (float)smg_confirm_tex.height), smg_confirm_tex);
+				GUI.DrawTexture(new Rect(640f - smg_confirm_tex.width / 2f, 400f - smg_confirm_tex.height / 2f, smg_confirm_tex.width, smg_confirm_tex.height), smg_confirm_tex);
 				if (GUI.Button(new Rect(446f, 520f, 157f, 82f), string.Empty, yes))
 				{
 					if (PlayerPrefs.GetInt("sound") == 0)
 					{
-						((Component)this).audio.PlayOneShot(coins);
+						audio.PlayOneShot(coins);
 					}
 					// Same flow as the shotgun confirm, at 10000.
 					PlayerPrefs.SetInt("smg_unlock", 1);
@@ -351,7 +351,7 @@ public class bg_image : MonoBehaviour
 				{
 					if (PlayerPrefs.GetInt("sound") == 0)
 					{
-						((Component)this).audio.PlayOneShot(click_sound);
+						audio.PlayOneShot(click_sound);
 					}
 					smg_confirm = false;
 				}
@@ -359,12 +359,12 @@ public class bg_image : MonoBehaviour
 			else if (mgun_confirm)
 			{
 				GUI.DrawTexture(new Rect(0f, 0f, 1280f, 800f), no_cash_bg);
-				GUI.DrawTexture(new Rect(640f - (float)mgun_confirm_tex.width / 2f, 400f - (float)mgun_confirm_tex.height / 2f, (float)mgun_confirm_tex.width, (float)mgun_confirm_tex.height), mgun_confirm_tex);
+				GUI.DrawTexture(new Rect(640f - mgun_confirm_tex.width / 2f, 400f - mgun_confirm_tex.height / 2f, mgun_confirm_tex.width, mgun_confirm_tex.height), mgun_confirm_tex);
 				if (GUI.Button(new Rect(446f, 520f, 157f, 82f), string.Empty, yes))
 				{
 					if (PlayerPrefs.GetInt("sound") == 0)
 					{
-						((Component)this).audio.PlayOneShot(coins);
+						audio.PlayOneShot(coins);
 					}
 					// Same flow as the shotgun confirm, at 15000.
 					PlayerPrefs.SetInt("mgun_unlock", 1);
@@ -377,7 +377,7 @@ public class bg_image : MonoBehaviour
 				{
 					if (PlayerPrefs.GetInt("sound") == 0)
 					{
-						((Component)this).audio.PlayOneShot(click_sound);
+						audio.PlayOneShot(click_sound);
 					}
 					mgun_confirm = false;
 				}
@@ -385,12 +385,12 @@ public class bg_image : MonoBehaviour
 			else
 			{
 				GUI.DrawTexture(new Rect(0f, 0f, 1280f, 800f), store_bg);
-				GUI.DrawTexture(new Rect(20f, 20f, (float)shop_tex.width, (float)shop_tex.height), shop_tex);
-				GUI.DrawTexture(new Rect(1060f, 20f, (float)cash_bg.width, (float)cash_bg.height), cash_bg);
+				GUI.DrawTexture(new Rect(20f, 20f, shop_tex.width, shop_tex.height), shop_tex);
+				GUI.DrawTexture(new Rect(1060f, 20f, cash_bg.width, cash_bg.height), cash_bg);
 				GUI.Label(new Rect(1150f, 25f, 305f, 100f), cash.ToString(), CashLabelStyle);
-				GUI.DrawTexture(new Rect(500f, 40f, (float)weapons.width, (float)weapons.height), weapons);
-				GUI.DrawTexture(new Rect(500f, 400f, (float)updates.width, (float)updates.height), updates);
-				GUI.DrawTexture(new Rect(80f, 130f, (float)deagle_tex.width, (float)deagle_tex.height), deagle_tex);
+				GUI.DrawTexture(new Rect(500f, 40f, weapons.width, weapons.height), weapons);
+				GUI.DrawTexture(new Rect(500f, 400f, updates.width, updates.height), updates);
+				GUI.DrawTexture(new Rect(80f, 130f, deagle_tex.width, deagle_tex.height), deagle_tex);
 				// The buy button only appears while the unlock value is 0.
 				if (shotgun_unlock == 0)
 				{
@@ -398,7 +398,7 @@ public class bg_image : MonoBehaviour
 					{
 						if (PlayerPrefs.GetInt("sound") == 0)
 						{
-							((Component)this).audio.PlayOneShot(click_sound);
+							audio.PlayOneShot(click_sound);
 						}
 						// Too little cash opens the no_cash notice instead of the confirm dialog.
 						if (cash >= 5000)
@@ -421,7 +421,7 @@ public class bg_image : MonoBehaviour
 					{
 						if (PlayerPrefs.GetInt("sound") == 0)
 						{
-							((Component)this).audio.PlayOneShot(click_sound);
+							audio.PlayOneShot(click_sound);
 						}
 						if (cash >= 10000)
 						{
@@ -443,7 +443,7 @@ public class bg_image : MonoBehaviour
 					{
 						if (PlayerPrefs.GetInt("sound") == 0)
 						{
-							((Component)this).audio.PlayOneShot(click_sound);
+							audio.PlayOneShot(click_sound);
 						}
 						if (cash >= 15000)
 						{
@@ -465,7 +465,7 @@ public class bg_image : MonoBehaviour
 				{
 					if (PlayerPrefs.GetInt("sound") == 0)
 					{
-						((Component)this).audio.PlayOneShot(coins2);
+						audio.PlayOneShot(coins2);
 					}
 					// A missing key counts as the starting 60, so the first purchase stores 120.
 					PlayerPrefs.SetInt("deagle", PlayerPrefs.GetInt("deagle", 60) + 60);
@@ -476,7 +476,7 @@ public class bg_image : MonoBehaviour
 				{
 					if (PlayerPrefs.GetInt("sound") == 0)
 					{
-						((Component)this).audio.PlayOneShot(coins2);
+						audio.PlayOneShot(coins2);
 					}
 					// A missing key reads as 100; the first purchase stores 200.
 					PlayerPrefs.SetInt("shotgun", PlayerPrefs.GetInt("shotgun", 100) + 100);
@@ -487,7 +487,7 @@ public class bg_image : MonoBehaviour
 				{
 					if (PlayerPrefs.GetInt("sound") == 0)
 					{
-						((Component)this).audio.PlayOneShot(coins2);
+						audio.PlayOneShot(coins2);
 					}
 					// A missing key reads as 128; the first purchase stores 256.
 					PlayerPrefs.SetInt("smg", PlayerPrefs.GetInt("smg", 128) + 128);
@@ -498,7 +498,7 @@ public class bg_image : MonoBehaviour
 				{
 					if (PlayerPrefs.GetInt("sound") == 0)
 					{
-						((Component)this).audio.PlayOneShot(coins2);
+						audio.PlayOneShot(coins2);
 					}
 					// A missing key reads as 150; the first purchase stores 300.
 					PlayerPrefs.SetInt("mgun", PlayerPrefs.GetInt("mgun", 150) + 150);
@@ -509,7 +509,7 @@ public class bg_image : MonoBehaviour
 				{
 					if (PlayerPrefs.GetInt("sound") == 0)
 					{
-						((Component)this).audio.PlayOneShot(click_sound);
+						audio.PlayOneShot(click_sound);
 					}
 					// weapon stays set, but is_play is tested before it, so the main screen takes
 					// over.
@@ -519,7 +519,7 @@ public class bg_image : MonoBehaviour
 				{
 					if (PlayerPrefs.GetInt("sound") == 0)
 					{
-						((Component)this).audio.PlayOneShot(click_sound);
+						audio.PlayOneShot(click_sound);
 					}
 					loading_game = true;
 					play_game();

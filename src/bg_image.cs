@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 /// <summary>
@@ -262,7 +261,7 @@ public class bg_image : MonoBehaviour
 				PlayerPrefs.SetInt("sound", 0);
 			}
 			// F1 keeps one decimal, so 12.34 shows as "BEST RUN : 12.3YD.".
-			GUI.Label(new Rect(20f, 710f, 305f, 100f), RuntimeServices.op_Addition(RuntimeServices.op_Addition("BEST RUN : ", b_miles.ToString("F1")), "YD."), BestRunLabelStyle);
+			GUI.Label(new Rect(20f, 710f, 305f, 100f), "BEST RUN : " + b_miles.ToString("F1") + "YD.", BestRunLabelStyle);
 			GUI.DrawTexture(new Rect(1060f, 700f, cash_bg.width, cash_bg.height), cash_bg);
 			GUI.Label(new Rect(1150f, 700f, 305f, 100f), cash.ToString(), CashLabelStyle);
 		}

@@ -23,9 +23,8 @@ public class MaterialAlphaFade : MonoBehaviour
 		if (game_controller.isgo)
 		{
 			gameObject.transform.GetChild(0).gameObject.SetActive(false);
-			float a = mat.color.a + 0.02f;
 			Color color = mat.color;
-			color.a = a;
+			color.a += 0.02f;
 			mat.color = color;
 		}
 		else

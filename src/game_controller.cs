@@ -171,20 +171,17 @@ public class game_controller : MonoBehaviour
 		float x1 = Input.acceleration.x;
 		if(!isgo)
 		{
-			var dx = player.transform.position.z +0.3f;
 			var pos = player.transform.position;
-			pos.z = dx;
+			pos.z += 0.3f;
 			player.transform.position = pos;
-			var dy = player.transform.position.x +x1;
 			var pos1 = player.transform.position;
-			pos1.x = dy;
+			pos1.x += x1;
 			player.transform.position = pos1;
 		}
 		// Clamping runs even after game over, so the player stays inside the spawn band of
 		// 55..160.
-		var new_x =Mathf.Clamp(player.transform.position.x, 55,160);
 		var pos2 = player.transform.position;
-		pos2.x = new_x;
+		pos2.x = Mathf.Clamp(pos2.x, 55,160);
 		player.transform.position = pos2;
 		
 		if(weaponManager.SelectedWeapon)

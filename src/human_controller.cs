@@ -23,9 +23,8 @@ public class human_controller : MonoBehaviour
 		if(player.transform.position.z-80 > transform.position.z)
 			Destroy(gameObject);
 		else{
-			var dxpos = transform.position.z - 0.8f;
 			var pos = transform.position;
-			pos.z = dxpos;
+			pos.z -= 0.8f;
 			transform.position = pos;
 			
 		}

@@ -9,9 +9,8 @@ public class road_patch_2 : MonoBehaviour {
     /// </summary>
     public void OnTriggerEnter(Collider other) {
 	if(other.collider.gameObject.name.Contains("ExampleCharacter")){
-		float z2=transform.parent.gameObject.transform.position.z+800;
 		Vector3 v2=road_patch1.transform.position;
-		v2.z=z2;
+		v2.z=transform.parent.gameObject.transform.position.z+800;
 		road_patch1.transform.position=v2;
 	}
 	}

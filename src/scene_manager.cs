@@ -48,16 +48,14 @@ public class scene_manager : MonoBehaviour
 				if (other.collider.gameObject.name.Equals ("ExampleCharacter")) {
 						if (gameObject.name.Equals ("scene1_end")) {
 								Debug.Log ("scene 1 ended");
-								float z = scene_1.transform.position.z + 2000;
 								Vector3 v = scene_1.transform.position;
-								v.z = z;
+								v.z += 2000;
 								scene_1.transform.position = v;
 								rand ();
 						} else if (gameObject.name.Equals ("scene2_end")) {
 								Debug.Log ("scene 2 ended");
-								float z = scene_2.transform.position.z + 2000;
 								Vector3 v = scene_2.transform.position;
-								v.z = z;
+								v.z += 2000;
 								scene_2.transform.position = v;
 								rand ();
 						}

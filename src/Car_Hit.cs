@@ -2,14 +2,14 @@ using UnityEngine;
 using System.Collections;
 [System.Serializable]
 public class Car_Hit : MonoBehaviour {
-	private GameObject p;
+	private GameObject player;
 
     /// <summary>
     /// Cars move at -50 in z and are removed after 11 seconds regardless of position.
     /// </summary>
     public IEnumerator Start ()
 		{
-		p = GameObject.FindGameObjectWithTag ("Player");
+		player = GameObject.FindGameObjectWithTag ("Player");
 		rigidbody.velocity=new Vector3(0,0,-50);
 		yield return new WaitForSeconds(11);
 		
@@ -17,7 +17,7 @@ public class Car_Hit : MonoBehaviour {
 }
     public void Update ()
 		{
-		Debug.Log(p.transform.position.z - gameObject.transform.position.z);
+		Debug.Log(player.transform.position.z - gameObject.transform.position.z);
 		if (PlayerPrefs.GetInt ("sound") == 0) {
 				if (rigidbody.velocity == Vector3.zero || game_controller.isgo)
 						audio.mute = true;
@@ -25,7 +25,7 @@ public class Car_Hit : MonoBehaviour {
 						audio.mute = false;
 						// Volume drops with distance along z: 0.5 when level with the player, 0.25
 						// at 100 units, 0 at 200.
-						audio.volume = (1 - (p.transform.position.z - gameObject.transform.position.z) / 200) / 2;
+						audio.volume = (1 - (player.transform.position.z - gameObject.transform.position.z) / 200) / 2;
 				}
 		} else
 				audio.mute = true;

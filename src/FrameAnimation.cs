@@ -25,7 +25,7 @@ public class FrameAnimation : MonoBehaviour
 
 	public float y;
 
-	private bool stopp;
+	private bool stopped;
 
 	public FrameAnimation()
 	{
@@ -39,15 +39,15 @@ public class FrameAnimation : MonoBehaviour
 		float scaleX = Screen.width / native_width;
 		float scaleY = Screen.height / native_height;
 		GUI.matrix = Matrix4x4.TRS(new Vector3(0f, 0f, 0f), Quaternion.identity, new Vector3(scaleX, scaleY, 1f));
-		// The index comes from Time.time, so it counts from game start. Once it reaches 5, stopp
+		// The index comes from Time.time, so it counts from game start. Once it reaches 5, stopped
 		// latches and frame 5 stays at full 1280x800 size.
 		int frameIndex = (int)(Time.time * framesPerSecond);
 		frameIndex %= frames.Length;
 		if (frameIndex >= 5)
 		{
-			stopp = true;
+			stopped = true;
 		}
-		if (!stopp)
+		if (!stopped)
 		{
 			if (fix_height_width)
 			{

@@ -12,7 +12,7 @@ public class car_car : MonoBehaviour {
 	
 	private float x_value;
 	private float y_value;
-	private int z_value;
+	private int car_type;
 	
 	private float x_2_value;
 	private float y_2_value;
@@ -38,17 +38,17 @@ public class car_car : MonoBehaviour {
 		
 		x_value=Random.Range(55,160);
 		y_value=transform.position.z+150;
-		// z_value picks the car model, from 0 to 3.
-		z_value=Random.Range(0,4);
+		// car_type picks the car model, from 0 to 3.
+		car_type=Random.Range(0,4);
 		
 		
-		if(z_value==0)
+		if(car_type==0)
 		       car=(GameObject)Instantiate(car1,new Vector3(x_value,-10,transform.position.z+200),Quaternion.Euler(0,90,0));
-		else if(z_value==1)
+		else if(car_type==1)
 		       car=(GameObject)Instantiate(car2,new Vector3(x_value,-10,transform.position.z+200),Quaternion.Euler(0,90,0));
-		else if(z_value==2)
+		else if(car_type==2)
 		       car=(GameObject)Instantiate(car3,new Vector3(x_value,-10,transform.position.z+200),Quaternion.Euler(0,90,0));
-		else if(z_value==3)
+		else if(car_type==3)
 		       car=(GameObject)Instantiate(car4,new Vector3(x_value,-10,transform.position.z+200),Quaternion.Euler(0,90,0));
 	}
     public void Update () {

@@ -16,8 +16,8 @@ public class game_controller : MonoBehaviour
 	public GameObject scene_aud;
 	
 	private float xrand;
-	private float yrand;
-	private int zrand;
+	private float spawn_z;
+	private int zombie_type;
 	
 	private float x_rand;
 	private float y_rand;
@@ -43,9 +43,9 @@ public class game_controller : MonoBehaviour
 	[System.NonSerialized]
 	public static bool isgo = false;
 	private bool isgp;
-	private bool atom;
+	private bool fire_released;
 	
-	private bool gsmeover_popup;
+	private bool game_over_popup;
 	private bool loding = false;
 	private bool tilt_help;
 	
@@ -101,7 +101,7 @@ public class game_controller : MonoBehaviour
 			StartCoroutine(tilt_help_true());
 		torch.SetActive(false);
 		isgo = false;
-		atom = true;
+		fire_released = true;
 		human_kill = false;
 		
 		if(PlayerPrefs.GetInt("music") == 0){
@@ -140,19 +140,19 @@ public class game_controller : MonoBehaviour
 	{
 		
 		xrand = UnityEngine.Random.Range(55, 160);
-		yrand = player.transform.position.z+150;
-		// The int overload of Random.Range excludes the upper bound, so zrand is 0..3 and one of
-		// the four branches always fires.
-		zrand = UnityEngine.Random.Range(0, 4);
+		spawn_z = player.transform.position.z+150;
+		// The int overload of Random.Range excludes the upper bound, so zombie_type is 0..3 and
+		// one of the four branches always fires.
+		zombie_type = UnityEngine.Random.Range(0, 4);
 		
-		if(zrand==0)
-			Instantiate(z1, new Vector3(xrand, -10, yrand), Quaternion.Euler(0, 180, 0));
-		else if(zrand==1)
-			Instantiate(z2, new Vector3(xrand, -10, yrand), Quaternion.Euler(0, 180, 0));
-		else if(zrand==2)
-			Instantiate(z3, new Vector3(xrand, -10, yrand), Quaternion.Euler(0, 180, 0));
-		else if(zrand==3)
-			Instantiate(z4, new Vector3(xrand, -10, yrand), Quaternion.Euler(0, 180, 0));
+		if(zombie_type==0)
+			Instantiate(z1, new Vector3(xrand, -10, spawn_z), Quaternion.Euler(0, 180, 0));
+		else if(zombie_type==1)
+			Instantiate(z2, new Vector3(xrand, -10, spawn_z), Quaternion.Euler(0, 180, 0));
+		else if(zombie_type==2)
+			Instantiate(z3, new Vector3(xrand, -10, spawn_z), Quaternion.Euler(0, 180, 0));
+		else if(zombie_type==3)
+			Instantiate(z4, new Vector3(xrand, -10, spawn_z), Quaternion.Euler(0, 180, 0));
 		
 	}
 	
@@ -168,14 +168,14 @@ public class game_controller : MonoBehaviour
 		if(Time.timeScale != 1)
 			return;
 		
-		float x1 = Input.acceleration.x;
+		float tilt = Input.acceleration.x;
 		if(!isgo)
 		{
 			var pos = player.transform.position;
 			pos.z += 0.3f;
 			player.transform.position = pos;
 			var pos1 = player.transform.position;
-			pos1.x += x1;
+			pos1.x += tilt;
 			player.transform.position = pos1;
 		}
 		// Clamping runs even after game over, so the player stays inside the spawn band of
@@ -235,7 +235,7 @@ public class game_controller : MonoBehaviour
 		yield return new WaitForSeconds(1);
 		HeyzapAds.start("YOUR_HEYZAP_PUBLISHER_ID",HeyzapAds.FLAG_NO_OPTIONS);
 		HZInterstitialAd.show("");
-		gsmeover_popup = true;
+		game_over_popup = true;
 		Time.timeScale = 0;
 		
 		
@@ -284,7 +284,7 @@ public class game_controller : MonoBehaviour
 			}
 		}
 		else if(isgo){
-			if(gsmeover_popup)
+			if(game_over_popup)
 			{
 				GUI.DrawTexture(new Rect(325,250,669,392),game_over);
 				if(GUI.Button(new Rect(446,520,188,77),"",restart))
@@ -343,17 +343,17 @@ public class game_controller : MonoBehaviour
 			GUI.DrawTexture(new Rect(1235-(pb.width),58,(pb.width*power),pb.height),pb);
 			if(weapon2.activeInHierarchy)
 			{
-				// RepeatButton returns true on each frame the button is held. atom records that
-				// the button was held, so on the first Repaint after release telterel_false is
+				// RepeatButton returns true on each frame the button is held. fire_released is
+				// cleared while it is held, so on the first Repaint after release telterel_false is
 				// sent exactly once.
 				if(GUI.RepeatButton(new Rect(1030,550,200,200),"",fire))
 				{
-					atom = false;
+					fire_released = false;
 					weapon2.SendMessage("fire_fire");
 					weapon2.SendMessage("telterel_true");
 				}
-				else if(Event.current.type == EventType.Repaint && atom == false){
-	                atom = true;
+				else if(Event.current.type == EventType.Repaint && fire_released == false){
+	                fire_released = true;
 					weapon2.SendMessage("telterel_false");
 				}
 			}
@@ -361,12 +361,12 @@ public class game_controller : MonoBehaviour
 			{
 				if(GUI.RepeatButton(new Rect(1030,550,200,200),"",fire))
 				{
-					atom = false;
+					fire_released = false;
 					weapon4.SendMessage("fire_fire");
 					weapon4.SendMessage("telterel_true");
 				}
-				else if(Event.current.type == EventType.Repaint && atom == false){
-	                atom = true;
+				else if(Event.current.type == EventType.Repaint && fire_released == false){
+	                fire_released = true;
 					weapon4.SendMessage("telterel_false");
 				}
 			}

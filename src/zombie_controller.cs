@@ -12,7 +12,7 @@ public class zombie_controller : MonoBehaviour
 		public AudioClip attack;
 		public AudioClip hurt;
 		private bool see_bool;
-		private bool deada;
+		private bool dead;
 
 		public void Start ()
 		{
@@ -46,7 +46,7 @@ public class zombie_controller : MonoBehaviour
 
 		/// <summary>
 		/// The first hit gives 10 bonus and plays the hit animation; the second gives 30 and a
-		/// kill. deada stops later hits from scoring.
+		/// kill. dead stops later hits from scoring.
 		/// </summary>
 		public IEnumerator hit_fire ()
 		{
@@ -55,14 +55,14 @@ public class zombie_controller : MonoBehaviour
 				if (PlayerPrefs.GetInt ("sound") == 0)
 						audio.PlayOneShot (hurt);
 
-				if (hit_count > 1 && !deada) {
+				if (hit_count > 1 && !dead) {
 						anim.SetBool ("death", true);
 
 						game_controller.bonus += 30;
 						game_controller.kills++;
-						deada = true;
+						dead = true;
 				} else {
-						if (!deada)
+						if (!dead)
 								game_controller.bonus += 10;
 		
 						anim.SetBool ("hit", true);

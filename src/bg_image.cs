@@ -198,7 +198,7 @@ public class bg_image : MonoBehaviour
 		GUI.DrawTexture(new Rect(0f, 0f, native_w, native_h), bg);
 		if (loading_game)
 		{
-			GUI.DrawTexture(new Rect(0f, 0f, 1280f, 800f), load_game_tex);
+			GUI.DrawTexture(new Rect(0f, 0f, native_w, native_h), load_game_tex);
 		}
 		else if (is_play)
 		{
@@ -302,7 +302,7 @@ public class bg_image : MonoBehaviour
 			}
 			else if (shotgun_confirm)
 			{
-				GUI.DrawTexture(new Rect(0f, 0f, 1280f, 800f), no_cash_bg);
+				GUI.DrawTexture(new Rect(0f, 0f, native_w, native_h), no_cash_bg);
 				GUI.DrawTexture(new Rect(640f - shotgun_confirm_tex.width / 2f, 400f - shotgun_confirm_tex.height / 2f, shotgun_confirm_tex.width, shotgun_confirm_tex.height), shotgun_confirm_tex);
 				if (GUI.Button(new Rect(446f, 520f, 157f, 82f), string.Empty, yes))
 				{
@@ -331,7 +331,7 @@ public class bg_image : MonoBehaviour
 			}
 			else if (smg_confirm)
 			{
-				GUI.DrawTexture(new Rect(0f, 0f, 1280f, 800f), no_cash_bg);
+				GUI.DrawTexture(new Rect(0f, 0f, native_w, native_h), no_cash_bg);
 				GUI.DrawTexture(new Rect(640f - smg_confirm_tex.width / 2f, 400f - smg_confirm_tex.height / 2f, smg_confirm_tex.width, smg_confirm_tex.height), smg_confirm_tex);
 				if (GUI.Button(new Rect(446f, 520f, 157f, 82f), string.Empty, yes))
 				{
@@ -357,7 +357,7 @@ public class bg_image : MonoBehaviour
 			}
 			else if (mgun_confirm)
 			{
-				GUI.DrawTexture(new Rect(0f, 0f, 1280f, 800f), no_cash_bg);
+				GUI.DrawTexture(new Rect(0f, 0f, native_w, native_h), no_cash_bg);
 				GUI.DrawTexture(new Rect(640f - mgun_confirm_tex.width / 2f, 400f - mgun_confirm_tex.height / 2f, mgun_confirm_tex.width, mgun_confirm_tex.height), mgun_confirm_tex);
 				if (GUI.Button(new Rect(446f, 520f, 157f, 82f), string.Empty, yes))
 				{
@@ -383,7 +383,7 @@ public class bg_image : MonoBehaviour
 			}
 			else
 			{
-				GUI.DrawTexture(new Rect(0f, 0f, 1280f, 800f), store_bg);
+				GUI.DrawTexture(new Rect(0f, 0f, native_w, native_h), store_bg);
 				GUI.DrawTexture(new Rect(20f, 20f, shop_tex.width, shop_tex.height), shop_tex);
 				GUI.DrawTexture(new Rect(1060f, 20f, cash_bg.width, cash_bg.height), cash_bg);
 				GUI.Label(new Rect(1150f, 25f, 305f, 100f), cash.ToString(), CashLabelStyle);

@@ -269,14 +269,14 @@ public class game_controller : MonoBehaviour
 		// pause, HUD.
 		if(loding)
 		{
-			GUI.DrawTexture(new Rect(0,0,1280,800),loading);
+			GUI.DrawTexture(new Rect(0,0,native_width,native_height),loading);
 		}
 		else if(tilt_help)
 		{
-			GUI.DrawTexture(new Rect(0,0,1280,800),tilt_help_tex);
+			GUI.DrawTexture(new Rect(0,0,native_width,native_height),tilt_help_tex);
 			// Any tap on the full-screen help dismisses it, resumes time and stores fplay as
 			// nonzero so the help is not shown again.
-			if(	GUI.Button(new Rect(0,0,1280,800),"",score_style))
+			if(	GUI.Button(new Rect(0,0,native_width,native_height),"",score_style))
 			{
 				tilt_help = false;
 				Time.timeScale = 1;

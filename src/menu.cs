@@ -139,13 +139,13 @@ public class menu : MonoBehaviour
 			
 				GUI.matrix = Matrix4x4.TRS (new Vector3 (0, 0, 0), Quaternion.identity, new Vector3 (rws, rhs, 1));
 			
-				GUI.DrawTexture (new Rect (0, 0, 1280, 800), bg);
+				GUI.DrawTexture (new Rect (0, 0, native_width, native_height), bg);
 			
 
 				// Screens are chosen in priority order: loading, main, quit prompt, then shop.
 				// Only one branch draws per frame.
 				if (loding) {
-						GUI.DrawTexture (new Rect (0, 0, 1280, 800), loading);
+						GUI.DrawTexture (new Rect (0, 0, native_width, native_height), loading);
 				} else if (isplay) {		
 						GUI.DrawTexture (new Rect (640 - title.width / 2, 120, title.width, title.height), title);
 
@@ -285,7 +285,7 @@ public class menu : MonoBehaviour
 								}
 						} else {
 
-								GUI.DrawTexture (new Rect (0, 0, 1280, 800), weapon_bg);
+								GUI.DrawTexture (new Rect (0, 0, native_width, native_height), weapon_bg);
 
 								GUI.DrawTexture (new Rect (20, 20, cash_bg.width, cash_bg.height), cash_bg);
 								GUI.Label (new Rect (130, 10, 305, 100), cash.ToString (), ls2);

@@ -33,6 +33,6 @@ public class Car_Hit : MonoBehaviour {
     public void OnTriggerEnter(Collider other) {
 	// A car that hits a zombie stops; zero velocity then mutes its engine.
 	if(other.collider.gameObject.name.Contains("Zombie"))
-		rigidbody.velocity=new Vector3(0,0,0);
+		rigidbody.velocity=Vector3.zero;
 }
 }

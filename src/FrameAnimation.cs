@@ -38,7 +38,7 @@ public class FrameAnimation : MonoBehaviour
 	{
 		float scaleX = Screen.width / native_width;
 		float scaleY = Screen.height / native_height;
-		GUI.matrix = Matrix4x4.TRS(new Vector3(0f, 0f, 0f), Quaternion.identity, new Vector3(scaleX, scaleY, 1f));
+		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(scaleX, scaleY, 1f));
 		// The index comes from Time.time, so it counts from game start. Once it reaches 5, stopped
 		// latches and frame 5 stays at full 1280x800 size.
 		int frameIndex = (int)(Time.time * framesPerSecond);

@@ -194,7 +194,7 @@ public class bg_image : MonoBehaviour
 		// 1.5 and scaleY 1.35.
 		float scaleX = Screen.width / native_w;
 		float scaleY = Screen.height / native_h;
-		GUI.matrix = Matrix4x4.TRS(new Vector3(0f, 0f, 0f), Quaternion.identity, new Vector3(scaleX, scaleY, 1f));
+		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(scaleX, scaleY, 1f));
 		GUI.DrawTexture(new Rect(0f, 0f, native_w, native_h), bg);
 		if (loading_game)
 		{

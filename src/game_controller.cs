@@ -264,7 +264,7 @@ public class game_controller : MonoBehaviour
 		// uses native coordinates.
 		var rx = Screen.width / native_width;
 		var ry = Screen.height / native_height;
-		GUI.matrix = Matrix4x4.TRS(new Vector3(0, 0, 0), Quaternion.identity, new Vector3(rx, ry, 1));
+		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(rx, ry, 1));
 		// Only one screen is drawn per frame, in this priority: loading, tilt help, game over,
 		// pause, HUD.
 		if(loding)

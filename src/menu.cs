@@ -137,7 +137,7 @@ public class menu : MonoBehaviour
 				float rws = Screen.width / native_width;
 				float rhs = Screen.height / native_height;
 			
-				GUI.matrix = Matrix4x4.TRS (new Vector3 (0, 0, 0), Quaternion.identity, new Vector3 (rws, rhs, 1));
+				GUI.matrix = Matrix4x4.TRS (Vector3.zero, Quaternion.identity, new Vector3 (rws, rhs, 1));
 			
 				GUI.DrawTexture (new Rect (0, 0, native_width, native_height), bg);
 			

@@ -6,10 +6,6 @@ public class MaterialAlphaFade : MonoBehaviour
 {
 	public Material mat;
 
-	public MaterialAlphaFade()
-	{
-	}
-
 	public virtual void Start()
 	{
 	}

@@ -122,10 +122,6 @@ public class bg_image : MonoBehaviour
 
 	public AudioClip coins2;
 
-	public bg_image()
-	{
-	}
-
 	public virtual void Start()
 	{
 		loading_game = false;
